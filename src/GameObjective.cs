@@ -4,7 +4,7 @@ using UnityEngine;
 public class GameObjective : MonoBehaviour {
 	private SettingsGame settingsGO;
 	private int [] objective = {2, 3, 4, 5, 5, 6, 7, 7, 8, 8, 10, 12, 12, 14, 15};
-	private int [] objectiveTime = {60, 60, 90, 90, 90, 90, 120, 120, 150, 150, 180, 180, 180, 180, 180};
+	public static int [] objectiveTime = {60, 60, 90, 90, 90, 90, 120, 120, 150, 150, 180, 180, 180, 180, 180};
     private int [] objectiveSelected = {2, 2, 3, 3, 4, 4, 5, 5, 6, 6, 8, 8, 9, 10, 10};
     public GUIStyle btnStart;
 	public GUIStyle lblText;
