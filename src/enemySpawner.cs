@@ -50,6 +50,10 @@ public class EnemySpawner : MonoBehaviour {
 	/// </summary>
 	public int getRandomNumber (int min, int max){
 		int randomNumber=0;
+		// Once every index has been handed out, this fall-through allows shared spawn points
+		// rather than looping forever.
+		if(eDestination.Count == max	)
+			return Random.Range (min,max);
 		while(eDestination.Count != max){
 			randomNumber = Random.Range (min,max);
 			if(!existInArray (randomNumber)){
@@ -57,13 +61,7 @@ public class EnemySpawner : MonoBehaviour {
 				break;
 			}
 		}
-
-		// Once every index has been handed out, this fall-through allows shared spawn points
-		// rather than looping forever.
-		if(eDestination.Count == max	)
-			return Random.Range (min,max);
-		else
-			return randomNumber;
+		return randomNumber;
 	}
 
 	public bool existInArray(int num){
@@ -79,6 +77,8 @@ public class EnemySpawner : MonoBehaviour {
 	/// </summary>
 	public int getRandomNumberF (int min, int max){
 		int randomNumber=0;
+		if(fDestination.Count == max)
+			return Random.Range (min,max);
 		while(fDestination.Count != max){
 			randomNumber = Random.Range (min,max);
 			if(!existInArrayF (randomNumber)){
@@ -86,11 +86,7 @@ public class EnemySpawner : MonoBehaviour {
 				break;
 			}
 		}
-		
-		if(fDestination.Count == max)
-			return Random.Range (min,max);
-		else
-			return randomNumber;
+		return randomNumber;
 	}
 	
 	public bool existInArrayF(int num){
