@@ -12,8 +12,8 @@ public class Loading : MonoBehaviour {
 	/// </summary>
 	IEnumerator Start (){
 		settingsGO = (SettingsGame)GameObject.Find("__SettingsGame").GetComponent(typeof(SettingsGame));	
-		yield return new WaitForSeconds(2);	
 		Time.timeScale = 1;
+		yield return new WaitForSeconds(2);	
 		print("Loading complete - Level: " + settingsGO.GetGameLevel() + "      Status: " + settingsGO.GetGameStatus() );
 		Application.LoadLevel("Gameplay");
 	}
