@@ -71,6 +71,8 @@ public class GameOver : MonoBehaviour {
 		
 		GUI.Label( new Rect( Screen.width - Screen.width/1.32f, Screen.height/6, 
 		                     Screen.width/1.8f, Screen.height/4 ), lblTextrMsg , lblText);
+		GUI.Label( new Rect( Screen.width - Screen.width/1.32f, Screen.height/2.4f,
+		                     Screen.width/1.8f, Screen.height/8 ), gameOverMsg , lblGameOverMsg);
 		
 		if(GUI.Button( new Rect( Screen.width /3 , Screen.height/1.5f,
 	                           Screen.width / 10, Screen.width / 10 ), "" , btnBack)){
@@ -80,13 +82,11 @@ public class GameOver : MonoBehaviour {
 		// Next level is offered only after a win below level 45, the last level on the select
 		// screen.
 		if(gameResult == 4 && gameLevel < 45){	
-			// RepeatButton fires on every frame while held, so a long press can run this more than
-			// once before the scene changes.
 			if(GUI.RepeatButton( new Rect( Screen.width /2.2f , Screen.height/1.5f,
 		                           Screen.width / 10, Screen.width / 10 ), "" , btnReplay))
 				ChangeScene();
 	
-			if(GUI.RepeatButton( new Rect( Screen.width/1.75f , Screen.height/1.5f,
+			if(GUI.Button( new Rect( Screen.width/1.75f , Screen.height/1.5f,
 		                           Screen.width / 10, Screen.width / 10 ), "", btnNextLevel	)){
 				// Bumps the level before ChangeScene so the objective screen reads the new level.
 				settingsGO.SetGameLevel(settingsGO.GetGameLevel() + 1); 	
