@@ -7,6 +7,7 @@ public class Mainmenu : MonoBehaviour {
 	public GUIStyle btnRateUs;
 	public GUIStyle btnMoreGames;
 	public GUIStyle btnExit;
+	public GUIStyle btnHowToPlay;
 	
 	public bool isMusicOn = true;
 	public bool isSoundOn = true;
@@ -43,7 +44,7 @@ public class Mainmenu : MonoBehaviour {
 	void OnGUI(){
 		
 		// Buttons sit in one column at a quarter of the screen width from the right edge, stacked
-		// at 1/6, 1/3, 1/2 and 2/3 of the height.
+		// at 1/6, 1/3, 1/2, 2/3 and 5/6 of the height.
 		if(GUI.Button( new Rect( Screen.width - Screen.width / 3.8f, Screen.height - Screen.height / 1.2f,
 	                           Screen.width / 4.4f, Screen.height / 8 ), "", btnStart)){
 			GameObject.Find("__SoundsGame").SendMessage("PlayButtonClickSound");
@@ -75,6 +76,12 @@ public class Mainmenu : MonoBehaviour {
 				GameObject.Find("__SoundsGame").SendMessage("PlayButtonClickSound");
 				Application.Quit();
 			}
+		}
+		
+		if(GUI.Button( new Rect( Screen.width - Screen.width / 3.8f, Screen.height - Screen.height / 6,
+	                           Screen.width / 4.4f, Screen.height / 8 ), "", btnHowToPlay	)){
+			GameObject.Find("__SoundsGame").SendMessage("PlayButtonClickSound");
+			Application.LoadLevel("Information");
 		}
 	}
 }
