@@ -64,6 +64,9 @@ public class GameTests : IDisposable {
 		PlayerLoop.quit = false;
 		PlayerLoop.Press(KeyCode.Escape);
 		Assert.True(PlayerLoop.quit);
+		Click("btnHowToPlay");
+		Assert.Equal("Information", Application.loadedLevelName);
+		Click("btnBack");
 		Click("btnStart");
 		Assert.Equal("SelectLevel", Application.loadedLevelName);
 	}
@@ -103,8 +106,11 @@ public class GameTests : IDisposable {
 		Assert.Equal(expected, Labels);
 	}
 
-	[Fact]
-	public void LoadingReachesGameplayAfterTwoSeconds (){
+	[Theory]
+	[InlineData(1)]
+	[InlineData(0)]
+	public void LoadingReachesGameplayAfterTwoSecondsEvenFromAPause (float timeScale){
+		Time.timeScale = timeScale;
 		Click("btnStart");
 		Click("1");
 		Click("btnStart");
@@ -126,6 +132,8 @@ public class GameTests : IDisposable {
 				Assert.True(animal.activeSelf);
 				Assert.Contains(points, point => point.position.Equals(animal.transform.position));
 			}
+			// As many animals of each kind as points: every point holds one.
+			Assert.Equal(spawner.Animals.Length, spawner.Animals.Select(animal => animal.transform.position).Distinct().Count());
 		}
 	}
 
@@ -134,7 +142,7 @@ public class GameTests : IDisposable {
 		PlayToGameplay(1);
 		Program.Command("win");
 		PlayerLoop.Frame();
-		Assert.Equal("Level Clear", Labels[0]);
+		Assert.Equal(new List<string> { "Level Clear", "You won, wanna go next" }, Labels);
 		Assert.Equal(2, new SettingsGame().GetGameLevelUnlocked());
 		Assert.Equal(0, Settings.GetGameStatus());
 		Click("btnNextLevel");
@@ -143,13 +151,13 @@ public class GameTests : IDisposable {
 	}
 
 	[Theory]
-	[InlineData("lose", "Level Failed", "btnReplay", "Objectives")]
-	[InlineData("timeout", "Time Out", "btnLevelSelection", "SelectLevel")]
-	public void LossOrTimeOutOffersTheLevelAgain (string result, string heading, string button, string scene){
+	[InlineData("lose", "Level Failed", "You lost, wanna restart", "btnReplay", "Objectives")]
+	[InlineData("timeout", "Time Out", "You are out of time, be quick next time", "btnLevelSelection", "SelectLevel")]
+	public void LossOrTimeOutOffersTheLevelAgain (string result, string heading, string message, string button, string scene){
 		PlayToGameplay(1);
 		Program.Command(result);
 		PlayerLoop.Frame();
-		Assert.Equal(heading, Labels[0]);
+		Assert.Equal(new List<string> { heading, message }, Labels);
 		Assert.False(Shows("btnNextLevel"));
 		Assert.Equal(1, Settings.GetGameLevelUnlocked());
 		Click(button);
@@ -159,8 +167,7 @@ public class GameTests : IDisposable {
 
 	[Fact]
 	public void HowToPlayTurnsItsPagesWithArrowsOverTime (){
-		Application.LoadLevel("Information");
-		PlayerLoop.Advance(0.2f);
+		Click("btnHowToPlay");
 		GameObject page1 = GameObject.Find("Page 1");
 		PlayerLoop.Advance(9.8f);
 		Assert.False(Shows("btnNext"));
@@ -172,8 +179,6 @@ public class GameTests : IDisposable {
 		PlayerLoop.Advance(10);
 		Click("btnBk");
 		Assert.True(page1.activeSelf);
-		Click("btnBack");
-		Assert.Equal("Mainmenu", Application.loadedLevelName);
 	}
 
 	[Fact]
