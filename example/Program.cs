@@ -119,8 +119,9 @@ public static class Program {
 			// A scene loads at the end of a frame: one more frame draws it before it is shown.
 			if(level != Application.loadedLevelName)
 				PlayerLoop.Frame();
-			if(Show() != shown)
-				Console.Write(shown = Show());
+			string screen = Show();
+			if(screen != shown)
+				Console.Write(shown = screen);
 		}
 		Console.WriteLine("The game has quit.");
 	}
