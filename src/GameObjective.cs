@@ -46,9 +46,9 @@ public class GameObjective : MonoBehaviour {
             float gameTimer = GameObjectiveCheck.GetObjectiveTime();
             // Rounds up so a timer of 59.2 seconds shows 01:00 and not 00:59; 125 seconds shows as
             // 02:05.
-            int seconds = (int )Mathf.CeilToInt(gameTimer);
-            int secondsFormat = (int)(seconds % 60);
-            int minutesFormat = (int)(seconds / 60);
+            int seconds = Mathf.CeilToInt(gameTimer);
+            int secondsFormat = seconds % 60;
+            int minutesFormat = seconds / 60;
             string timerText = string.Format("{0:00}:{1:00}", minutesFormat, secondsFormat);
             txtObject1 = " -  Kill " + objective[level - 16] + " wild animals ! ";
             txtObject2 = " -  Time " + timerText + " minute(s)";

@@ -16,7 +16,7 @@ public class EnemySpawner : MonoBehaviour {
 
 	void  Start (){
 		for(int  i = 0; i <  Animals.Length; i++){
-			GameObject gameObj = (GameObject)Animals[i];
+			GameObject gameObj = Animals[i];
 			int random = 0;
 			if(gameObj.tag == "Enemy"){
 				random = getRandomNumber(0,edestination.Length);
