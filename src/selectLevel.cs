@@ -23,15 +23,13 @@ public class SelectLevel : MonoBehaviour {
 		lblText.fontSize = Screen.width /12;
 		levelSelect.fontSize = Screen.width/24;
 		levelSelectLocked.fontSize = Screen.width/40;
-		int num1 = Screen.height/32;
-		Vector2 show1 = levelSelect.contentOffset;
-		show1.y = num1;
-		levelSelect.contentOffset = show1;
+		Vector2 offset = levelSelect.contentOffset;
+		offset.y = Screen.height/32;
+		levelSelect.contentOffset = offset;
 		 // Both styles get the same vertical text offset of 1/32 of the screen height.
-		 num1 = Screen.height/32;
-		Vector2 show2 = levelSelectLocked.contentOffset;
-		show2.y = num1;
-		levelSelectLocked.contentOffset = show2;
+		Vector2 lockedOffset = levelSelectLocked.contentOffset;
+		lockedOffset.y = Screen.height/32;
+		levelSelectLocked.contentOffset = lockedOffset;
 		// incX is the column spacing; ten columns at width/10.5 plus the width/36 margin fit
 		// within the screen width.
 		incX = (int)(Screen.width/10.5f);
