@@ -12,7 +12,7 @@ public class GameOver : MonoBehaviour {
 	public GUIStyle lblHeading;
 	public GUIStyle lblGameOverMsg;
 
-	private string lblTextrMsg;
+	private string lblTextMsg;
 	private string gameOverMsg;
 	private int gameResult = 0;
 	private int gameLevel = 0;
@@ -30,19 +30,19 @@ public class GameOver : MonoBehaviour {
 		// Status codes 6, 5 and 4 mean time out, lost and won; any other value leaves both
 		// messages empty.
 		if(gameResult == 6){
-			lblTextrMsg = "Time Out";
+			lblTextMsg = "Time Out";
 			gameOverMsg += "You are out of time, be quick next time";
 			GameObject.Find("__SoundsGame").SendMessage("ResultSound", 0);
 		}
 		
 		else if(gameResult == 5){
-			lblTextrMsg = "Level Failed";
+			lblTextMsg = "Level Failed";
 			gameOverMsg = "You lost, wanna restart";
 			GameObject.Find("__SoundsGame").SendMessage("ResultSound", 0);
 		}
 		
 		else if(gameResult == 4){
-			lblTextrMsg = "Level Clear";
+			lblTextMsg = "Level Clear";
             gameOverMsg += "You won, wanna go next";
 			GameObject.Find("__SoundsGame").SendMessage("ResultSound", 1);
 			
@@ -70,7 +70,7 @@ public class GameOver : MonoBehaviour {
 		
 		
 		GUI.Label( new Rect( Screen.width - Screen.width/1.32f, Screen.height/6, 
-		                     Screen.width/1.8f, Screen.height/4 ), lblTextrMsg , lblText);
+		                     Screen.width/1.8f, Screen.height/4 ), lblTextMsg , lblText);
 		GUI.Label( new Rect( Screen.width - Screen.width/1.32f, Screen.height/2.4f,
 		                     Screen.width/1.8f, Screen.height/8 ), gameOverMsg , lblGameOverMsg);
 		

@@ -11,8 +11,8 @@ public class EnemySpawner : MonoBehaviour {
 	public Transform[] edestination;
 	public Transform[] fdestination;
 	public GameObject[] Animals;
-	private ArrayList eDestination = new ArrayList ();
-	private ArrayList fDestination = new ArrayList ();
+	private ArrayList eDestinationUsed = new ArrayList ();
+	private ArrayList fDestinationUsed = new ArrayList ();
 
 	void  Start (){
 		for(int  i = 0; i <  Animals.Length; i++){
@@ -52,12 +52,12 @@ public class EnemySpawner : MonoBehaviour {
 		int randomNumber=0;
 		// Once every index has been handed out, this fall-through allows shared spawn points
 		// rather than looping forever.
-		if(eDestination.Count == max	)
+		if(eDestinationUsed.Count == max	)
 			return Random.Range (min,max);
-		while(eDestination.Count != max){
+		while(eDestinationUsed.Count != max){
 			randomNumber = Random.Range (min,max);
 			if(!existInArray (randomNumber)){
-				eDestination.Add(randomNumber);
+				eDestinationUsed.Add(randomNumber);
 				break;
 			}
 		}
@@ -65,8 +65,8 @@ public class EnemySpawner : MonoBehaviour {
 	}
 
 	public bool existInArray(int num){
-		for(int i = 0; i < eDestination.Count; i++)
-			if((int)eDestination[i]== num)
+		for(int i = 0; i < eDestinationUsed.Count; i++)
+			if((int)eDestinationUsed[i]== num)
 			    return true;
 		return false;
 	}
@@ -77,12 +77,12 @@ public class EnemySpawner : MonoBehaviour {
 	/// </summary>
 	public int getRandomNumberF (int min, int max){
 		int randomNumber=0;
-		if(fDestination.Count == max)
+		if(fDestinationUsed.Count == max)
 			return Random.Range (min,max);
-		while(fDestination.Count != max){
+		while(fDestinationUsed.Count != max){
 			randomNumber = Random.Range (min,max);
 			if(!existInArrayF (randomNumber)){
-				fDestination.Add(randomNumber);
+				fDestinationUsed.Add(randomNumber);
 				break;
 			}
 		}
@@ -90,8 +90,8 @@ public class EnemySpawner : MonoBehaviour {
 	}
 	
 	public bool existInArrayF(int num){
-		for(int i = 0; i < fDestination.Count; i++)
-			if((int)fDestination[i]== num)
+		for(int i = 0; i < fDestinationUsed.Count; i++)
+			if((int)fDestinationUsed[i]== num)
 			    return true;
 		return false;
 	}
